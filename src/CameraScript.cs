@@ -1,0 +1,83 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Moves the camera forward once the game starts. Applies a random shake each frame while the
+/// static ShakeAmount is above zero.
+/// </summary>
+public class CameraScript : MonoBehaviour
+{
+	private Vector3 OriginalPosition;
+	
+	public GameObject guiContainer;
+	public static float ShakeAmount = 0;
+	public float Speed = 0.01f;
+
+
+	
+	void Start () {
+		// This is the rest position the camera snaps back to once its z reaches -12.2.
+		OriginalPosition = new Vector3(0, 1.668984f, -12.2f);
+		ShakeAmount = 0;
+	}
+
+    public void AnimateCamera()
+    {
+        if (transform.position.z <= -12.2f)
+        {
+            Debug.Log("   :::::   : : :  : : " + transform.position.z);
+
+            float zValue = transform.position.z + Speed;
+
+            transform.position = new Vector3(transform.position.x,transform.position.y,zValue);
+        }
+
+        if (transform.position.z >= -12.2)
+        {
+            transform.position = OriginalPosition;
+        }
+
+     
+    }
+
+    /// <summary>
+    /// Update is called once per frame
+    /// </summary>
+    void Update()
+    {
+        if (GameManager.Instance.isGameStarted)
+        {
+            AnimateCamera();
+           
+        }
+
+        
+
+
+        
+        // ShakeAmount drops by one per frame, so a value of 25 shakes for 25 frames. Only the z
+        // jitter scales with it; x and y jitter stay within ±0.5.
+        if (ShakeAmount > 0)
+        {
+            Vector3 pp = new Vector3(UnityEngine.Random.Range(-0.5f, .5f), UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-.5f, .5f) * 0.002f* ShakeAmount);
+            
+            transform.position -= pp;
+            // The GUI container gets the same offset, so it moves with the camera.
+            guiContainer.transform.position -= pp;
+            
+            ShakeAmount--;
+
+        }
+
+        if (Input.GetKey(KeyCode.Escape))
+        {
+            Time.timeScale = 1;
+        }
+
+        if (Input.GetKeyDown(KeyCode.S))
+        {
+            ShakeAmount = 25;
+        }
+    
+    }
+}
