@@ -62,7 +62,7 @@ public static class Commands {
 		GameObject[] screens = { manager.MainMenuScreen, manager.CharacterSelectionScreen, manager.HUDScreen, manager.PauseScreen, manager.GameOverScreen };
 		UILabel[] labels = { manager.MissileQuantityLb, manager.TotalEnemyKilledLb, manager.ScoreLb, manager.healthlb, manager.HighScoreLb, manager.GameOverScoreLb };
 		return string.Join(",", screens.Where(screen => screen.activeSelf).Select(screen => screen.name))
-			+ " |" + string.Join(" |", labels.Select(label => label.text))
+			+ " | " + string.Join(" | ", labels.Select(label => label.text))
 			+ " | jet " + (manager.PlayerTransform == null ? "-" : manager.PlayerTransform.position.ToString())
 			+ " | enemies " + Count("enemy") + ", bullets " + (Count("PlayerBullet") + Count("EnemyBullet"))
 			+ ", seekers " + Count("seeker") + ", pickups " + Count("MissilePickup");
