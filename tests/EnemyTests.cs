@@ -5,13 +5,6 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 public class EnemyTests : Game {
-	static GameManager Round() {
-		GameManager manager = Startup();
-		Run("GameStart");
-		manager.EnemySpawner.StopEnemySpawner();
-		return manager;
-	}
-
 	static Transform Enemy(GameManager manager, Vector3 position) {
 		return (Transform)Object.Instantiate(manager.EnemySpawner.enemyprefeb, position, Quaternion.Euler(0, 180, 0));
 	}

@@ -4,16 +4,6 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 public class FlightTests : Game {
-	/// <summary>
-	/// A started round with no enemy waves, so that only the test's own enemies come.
-	/// </summary>
-	static GameManager Round() {
-		GameManager manager = Startup();
-		Run("GameStart");
-		manager.EnemySpawner.StopEnemySpawner();
-		return manager;
-	}
-
 	[Fact]
 	public void StickAndArrowsMoveTheJetWithinBoundsAndRollIt() {
 		GameManager manager = Round();

@@ -23,6 +23,16 @@ public class Game {
 		return GameManager.Instance;
 	}
 
+	/// <summary>
+	/// A started round with no enemy waves, so that only the test's own enemies come.
+	/// </summary>
+	protected static GameManager Round() {
+		GameManager manager = Startup();
+		Run("GameStart");
+		manager.EnemySpawner.StopEnemySpawner();
+		return manager;
+	}
+
 	protected static string Run(params string[] commands) {
 		string state = null;
 		foreach (string command in commands) state = Commands.Run(command);

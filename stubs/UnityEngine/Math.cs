@@ -3,11 +3,11 @@ using System;
 
 namespace UnityEngine {
 
-	public enum KeyCode { None, Space, Escape, LeftArrow, RightArrow, UpArrow, DownArrow, A, D, S, W }
+	public enum KeyCode { Space, Escape, LeftArrow, RightArrow, UpArrow, DownArrow, A, D, S, W }
 
 	public enum Space { World, Self }
 
-	public enum ScreenOrientation { Portrait, LandscapeLeft, LandscapeRight }
+	public enum ScreenOrientation { LandscapeLeft }
 
 	public struct Vector2 {
 		public float x, y;
