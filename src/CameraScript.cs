@@ -8,6 +8,7 @@ using System;
 public class CameraScript : MonoBehaviour
 {
 	private Vector3 OriginalPosition;
+	private Vector3 GuiOriginalPosition;
 	
 	public GameObject guiContainer;
 	public static float ShakeAmount = 0;
@@ -18,6 +19,7 @@ public class CameraScript : MonoBehaviour
 	void Start () {
 		// This is the rest position the camera snaps back to once its z reaches -12.2.
 		OriginalPosition = new Vector3(0, 1.668984f, -12.2f);
+		GuiOriginalPosition = guiContainer.transform.position;
 		ShakeAmount = 0;
 	}
 
@@ -55,17 +57,19 @@ public class CameraScript : MonoBehaviour
 
 
         
-        // ShakeAmount drops by one per frame, so a value of 25 shakes for 25 frames. Only the z
-        // jitter scales with it; x and y jitter stay within ±0.5.
+        // ShakeAmount drops by one per frame, so a value of 25 shakes for 25 frames, and the jitter
+        // scales with it.
         if (ShakeAmount > 0)
         {
-            Vector3 pp = new Vector3(UnityEngine.Random.Range(-0.5f, .5f), UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-.5f, .5f) * 0.002f* ShakeAmount);
+            Vector3 pp = new Vector3(UnityEngine.Random.Range(-0.5f, .5f), UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-.5f, .5f)) * 0.002f* ShakeAmount;
             
             transform.position -= pp;
-            // The GUI container gets the same offset, so it moves with the camera.
-            guiContainer.transform.position -= pp;
+            // The GUI container gets the same offset from its rest position, so it moves with the
+            // camera and is back at rest when the shake ends.
+            guiContainer.transform.position = GuiOriginalPosition - pp;
             
             ShakeAmount--;
+            if (ShakeAmount <= 0) guiContainer.transform.position = GuiOriginalPosition;
 
         }
 

@@ -97,8 +97,10 @@ public class FlightTests : Game {
 		Run("keys S 1", "wait 24");
 		Vector3 shaken = gui.position;
 		Assert.True(shaken != Vector3.zero);
+		Assert.InRange(shaken.magnitude, 0, 0.01f);
 		Run("wait 1");
 		Assert.True(gui.position != shaken);
+		Assert.True(gui.position == Vector3.zero);
 		shaken = gui.position;
 		Run("wait 5");
 		Assert.True(gui.position == shaken);
