@@ -61,12 +61,12 @@ public class CameraScript : MonoBehaviour
         // scales with it.
         if (ShakeAmount > 0)
         {
-            Vector3 pp = new Vector3(UnityEngine.Random.Range(-0.5f, .5f), UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-.5f, .5f)) * 0.002f* ShakeAmount;
+            Vector3 shakeOffset = new Vector3(UnityEngine.Random.Range(-0.5f, .5f), UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-.5f, .5f)) * 0.002f* ShakeAmount;
             
-            transform.position -= pp;
+            transform.position -= shakeOffset;
             // The GUI container gets the same offset from its rest position, so it moves with the
             // camera and is back at rest when the shake ends.
-            guiContainer.transform.position = GuiOriginalPosition - pp;
+            guiContainer.transform.position = GuiOriginalPosition - shakeOffset;
             
             ShakeAmount--;
             if (ShakeAmount <= 0) guiContainer.transform.position = GuiOriginalPosition;

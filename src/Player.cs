@@ -73,8 +73,8 @@ public class Player : MonoBehaviour {
 		
 		// Roll follows horizontal position with ±0.015 jitter, smoothed over 0.2 seconds. The
 		// camera gets -0.2 times that roll.
-		float x = Mathf.SmoothDampAngle (transform.rotation.z, movement + Random.Range (-0.015f, 0.015f), ref this.smoothVelocity, 0.2f);
-		transform.rotation = new Quaternion (transform.rotation.x, transform.rotation.y, x, 1f);
+		float z = Mathf.SmoothDampAngle (transform.rotation.z, movement + Random.Range (-0.015f, 0.015f), ref this.smoothVelocity, 0.2f);
+		transform.rotation = new Quaternion (transform.rotation.x, transform.rotation.y, z, 1f);
 		Camera.main.transform.rotation = new Quaternion (Camera.main.transform.rotation.x, Camera.main.transform.rotation.y, transform.rotation.z * -0.2f, 1f);
 		
 		
@@ -128,8 +128,8 @@ public class Player : MonoBehaviour {
 		{
 			// seekerTime is static and counts down only while the missile input is released.
 			if(seekerTime <= 0){
-                GameObject bullets3 = (GameObject)Instantiate(seeker);
-                bullets3.transform.position = transform.position + new Vector3(0, -0.02f, 0.1f);
+                GameObject launchedSeeker = (GameObject)Instantiate(seeker);
+                launchedSeeker.transform.position = transform.position + new Vector3(0, -0.02f, 0.1f);
                 seekerTime = seekerWaitTime;
                 
             }

@@ -138,11 +138,11 @@ public class PlayerController : MonoBehaviour
             if (SeekerTime <= 0)
             {
                 if(GameManager.Instance.MissilePoints >0){
-                Transform Bullets2 = Instantiate(Seeker, transform.position ,Quaternion.identity) as Transform;
+                Transform LaunchedSeeker = Instantiate(Seeker, transform.position ,Quaternion.identity) as Transform;
 
                 SoundManager.PlaySFX("MissileShoot");
 
-                Bullets2.position = transform.position + new Vector3(0, -0.02f, 0.1f);
+                LaunchedSeeker.position = transform.position + new Vector3(0, -0.02f, 0.1f);
                 SeekerTime = SeekerWaittime;
                 GameManager.Instance.MissilePoints -= 1;
                 

@@ -11,22 +11,22 @@ public class PlayerHealthScript : MonoBehaviour {
 	public GameObject shockwave;
 	public GameObject smoke;
 
-    private int value;
+    private int explosionsLeft;
 
     void OnEnable()
     {
 
-        // value is a one-shot latch that resets on enable, so explosion effects play once per
-        // enable.
-        value = 1;
+        // explosionsLeft is a one-shot latch that resets on enable, so explosion effects play once
+        // per enable.
+        explosionsLeft = 1;
     }
 	
 	// Update is called once per frame
 	void Update () {
 
 
-        // This runs every frame while life is zero or below; value limits the sound and prefabs to
-        // a single play.
+        // This runs every frame while life is zero or below; explosionsLeft limits the sound and
+        // prefabs to a single play.
         if (GameManager.Instance.PlayerLife <= 0)
         {
             MeshEnable();
@@ -69,7 +69,7 @@ public class PlayerHealthScript : MonoBehaviour {
     public void Explosion ()
     {
 
-        while(value ==1)
+        while(explosionsLeft ==1)
         {
             SoundManager.PlaySFX("Explosion");
             if (explosionPrefab != null)
@@ -82,7 +82,7 @@ public class PlayerHealthScript : MonoBehaviour {
                 Instantiate(shockwave, transform.position,transform.rotation);
             }
 
-            value--;
+            explosionsLeft--;
            
         }
         StartCoroutine("GameOverWait");
