@@ -35,24 +35,24 @@ public class EnemyGenerator : MonoBehaviour {
 		// The integer maximum is exclusive, so only positions[0] and [1] are used; positions needs
 		// at least two entries.
 		int position =UnityEngine.Random.Range (0, 2);
-		Transform enemy1 = Instantiate(enemyprefeb, positions[position].transform.position,positions[position].transform.rotation) as Transform;
+		Instantiate(enemyprefeb, positions[position].transform.position,positions[position].transform.rotation);
 	}
 	public void GenerateEnemy2(){
 		
 		int position =UnityEngine.Random.Range (0, 2);
-		Transform enemy1 = Instantiate(enemyprefeb, positions[position].transform.position,positions[position].transform.rotation) as Transform;
+		Instantiate(enemyprefeb, positions[position].transform.position,positions[position].transform.rotation);
 		
 		// All planes in a wave share one spawn point and rotation.
-		Transform enemy2 = Instantiate(enemyprefeb, positions[position].transform.position, positions[position].transform.rotation )as Transform;
+		Instantiate(enemyprefeb, positions[position].transform.position, positions[position].transform.rotation );
 	}
 
 	
 	public void GenerateEnemy3(){
 		
 		int position = UnityEngine.Random.Range (0, 2);
-		Transform enemy1 = Instantiate(enemyprefeb, positions[position].transform.position,positions[position].transform.rotation) as Transform;
-		Transform enemy2 = Instantiate(enemyprefeb, positions[position].transform.position, positions[position].transform.rotation )as Transform;
-		Transform enemy3 = Instantiate(enemyprefeb, positions[position].transform.position, positions[position].transform.rotation )as Transform;
+		Instantiate(enemyprefeb, positions[position].transform.position,positions[position].transform.rotation);
+		Instantiate(enemyprefeb, positions[position].transform.position, positions[position].transform.rotation );
+		Instantiate(enemyprefeb, positions[position].transform.position, positions[position].transform.rotation );
 	}
 	
 	

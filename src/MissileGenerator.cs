@@ -45,7 +45,7 @@ public class MissileGenerator : MonoBehaviour {
 			positionx = 0;
 		}
 		
-		Transform missile1 = Instantiate(Missile, new Vector3(positionx,1.5f, transform.position.z),Missile.transform.rotation) as Transform;
+		Instantiate(Missile, new Vector3(positionx,1.5f, transform.position.z),Missile.transform.rotation);
 		
 	}
 	

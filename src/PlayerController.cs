@@ -115,9 +115,9 @@ public class PlayerController : MonoBehaviour
             // 16 frames.
             if (BulletTime >= BulletwaitTime)
             {
-                Transform Bullets = Instantiate(Bullet, RightGunPos.position, Quaternion.identity) as Transform;
+                Instantiate(Bullet, RightGunPos.position, Quaternion.identity);
                 
-                Transform Bullets2 = Instantiate(Bullet, LeftGunPos.position,Quaternion.identity) as Transform;
+                Instantiate(Bullet, LeftGunPos.position,Quaternion.identity);
 
                 BulletTime = 0;
             }
